@@ -515,7 +515,7 @@ public class APIFunc
     /// </summary>
     /// <param name="uuid">ソースUUID</param>
     /// <returns>リアルタイム人数カウント情報</returns>
-    public async Task<(HttpStatusCode code, PeopleCount? info)> GetPelpleCount(string uuid)
+    public async Task<(HttpStatusCode code, PeopleCount? status)> GetPelpleCount(string uuid)
     {
         HttpStatusCode code = 0;
         PeopleCount? info = null;
@@ -561,7 +561,7 @@ public class APIFunc
     /// </summary>
     /// <param name="uuid">ソースUUID</param>
     /// <returns>リアルタイム車両カウント情報</returns>
-    public async Task<(HttpStatusCode code, VehicleCount? info)> GetVehicleCount(string uuid)
+    public async Task<(HttpStatusCode code, VehicleCount? status)> GetVehicleCount(string uuid)
     {
         HttpStatusCode code = 0;
         VehicleCount? info = null;
@@ -604,7 +604,7 @@ public class APIFunc
     /// </summary>
     /// <param name="uuid">ソースUUID</param>
     /// <returns>リアルタイム性別カウント情報</returns>
-    public async Task<(HttpStatusCode code, GenderCount? info)> GetGenderCount(string uuid)
+    public async Task<(HttpStatusCode code, GenderCount? status)> GetGenderCount(string uuid)
     {
         HttpStatusCode code = 0;
         GenderCount? info = null;
@@ -647,7 +647,7 @@ public class APIFunc
     /// </summary>
     /// <param name="uuid">ソースUUID</param>
     /// <returns>リアルタイム車種別カウント情報</returns>
-    public async Task<(HttpStatusCode code, VehicleTypeCount? info)> GetVehicleTypeCount(string uuid)
+    public async Task<(HttpStatusCode code, VehicleTypeCount? status)> GetVehicleTypeCount(string uuid)
     {
         HttpStatusCode code = 0;
         VehicleTypeCount? info = null;

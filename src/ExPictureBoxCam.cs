@@ -216,7 +216,7 @@ namespace AIBoxLineCountViewer
         /// Connectingの表示/非表示
         /// </summary>
         /// <param name="value"></param>
-        public void ShowConnecting(bool value)
+        public void ShowConnecting(bool value = true)
         {
             try
             {

@@ -132,7 +132,7 @@ namespace AIBoxLineCountViewer
                 var lines = CounterData.GetSortedLines();
                 foreach (var line in lines)
                 {
-                    var ucSub = new UCRealTimeSub();
+                    var ucSub = new UCRealTime();
                     FLPanel.Controls.Add(ucSub);
                     ucSub.UpdateData(line, true);
                 }
@@ -224,7 +224,7 @@ namespace AIBoxLineCountViewer
                 FLPanel.SuspendLayout();
                 try
                 {
-                    var existing = FLPanel.Controls.OfType<UCRealTimeSub>().ToList();
+                    var existing = FLPanel.Controls.OfType<UCRealTime>().ToList();
                     var lines = CounterData.GetSortedLines();
                     // Tiles are matched to lines by position, so both lists must come in the same
                     // sort order. If the line count changed, the extra tiles or lines are left as

@@ -47,6 +47,7 @@ namespace AIBoxLineCountViewer
             PictureMain.SizeMode = PictureBoxSizeMode.Zoom;
             PictureMain.TabIndex = 0;
             PictureMain.TabStop = false;
+            PictureMain.Click += PictureMain_Click;
             // 
             // LabelName
             // 

@@ -23,5 +23,27 @@ namespace AIBoxLineCountViewer
 
         #endregion
 
+        #region Windows Form Events
+        //************************************************************
+        // 画像クリック時（拡大表示）
+        //************************************************************
+        private void PictureMain_Click(object sender, System.EventArgs e)
+        {
+            try
+            {
+                if (PictureMain.Image == null) return;
+
+                using (FormZoomPicture f = new FormZoomPicture(PictureMain.Image))
+                {
+                    f.ShowDialog();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                CommonFunc.ShowErrMsgBox(ex, "");
+            }
+        }
+        #endregion
+
     }
 }
