@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using AIBoxLineCountViewer;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AIBoxLineCountViewer.Tests
+{
+    /// <summary>
+    /// 各テストを空の作業フォルダ（maps.dat などの置き場所）と初期状態の静的データで始める
+    /// </summary>
+    public abstract class TestBase : IDisposable
+    {
+        private static bool DbReady;
+        protected readonly string Dir;
+
+        protected TestBase()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "aibox-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            Directory.SetCurrentDirectory(Dir);
+            CounterData.Maps = new List<Map>();
+            CounterData.Lines = new List<Line>();
+            CounterData.Counters = new List<Counter>();
+            AlartManager.Sets = new List<AlartManager.AlartSet>();
+            UserFunc.Users = new List<UserFunc.UserInfo>();
+            UserFunc.LoginUser = new UserFunc.UserInfo { Uid = "admin", Pass = "admin123", Admin = true };
+            AplSet.Xd = new AplSet.XMLData();
+            CommonFunc.SetTmBase(DateTime.Now);
+            // カウントログは作業フォルダに作り直す（初回のみ削除タイマーも開始）
+            Ui.Sync(() => SQLiteHelper.RemakeDB());
+            if (!DbReady)
+            {
+                SQLiteHelper.Init();
+                DbReady = true;
+            }
+        }
+
+        public virtual void Dispose()
+        {
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+        }
+
+        /// <summary>
+        /// 24時間営業のライン
+        /// </summary>
+        protected static Line OpenLine(uint num, uint map, string uuidCount, string uuidArea, LineKind kind = LineKind.People)
+        {
+            return new Line
+            {
+                LineNum = num, MapNum = map, Name = "Line" + num, Kind = kind, UuidCount = uuidCount, UuidArea = uuidArea,
+                OpenTimes = Enumerable.Range(0, 7).Select(i => new OpenTime { FullOpen = true }).ToList()
+            };
+        }
+
+        protected static void InsertLog(uint lineNum, DateTime time, int a, int b)
+        {
+            Ui.Sync(() => SQLiteHelper.Insert(new LineMinuteLog
+            {
+                LineNum = lineNum, UuidCount = "u", Timestamp = time, Count = a + b,
+                Counts = new List<CountInfo> { new CountInfo { Name = "人間", CountA = a, CountB = b } }
+            }));
+        }
+    }
+
+    /// <summary>
+    /// Windows Forms を専用スレッドで動かし、メッセージを回しながら待つ
+    /// </summary>
+    public static class Ui
+    {
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception ex) { error = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw new Exception("UI thread failed", error);
+        }
+
+        /// <summary>
+        /// 同期コンテキストを持ち込まずに非同期処理を待つ
+        /// </summary>
+        public static void Sync(Func<Task> action)
+        {
+            Task.Run(action).GetAwaiter().GetResult();
+        }
+
+        public static T Sync<T>(Func<Task<T>> action)
+        {
+            return Task.Run(action).GetAwaiter().GetResult();
+        }
+
+        public static bool WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < timeoutMs)
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// 新しく開いたフォーム（メッセージボックス・ダイアログ）を handler に渡す。戻り値の Dispose で止める
+        /// </summary>
+        public static IDisposable OnDialog(Action<Form> handler)
+        {
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    // 後から呼ぶので、handler の中でモーダルが開いてもタイマーは動き続ける
+                    if (f.Visible && seen.Add(f)) f.BeginInvoke((Action)(() => handler(f)));
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First();
+        }
+
+        public static object Field(object target, string name)
+        {
+            return target.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            return target.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(target, args);
+        }
+    }
+
+    /// <summary>
+    /// 計数装置の代替（stubs/aibox/run）をテスト用の設定とポートで起動する
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public const int HttpPort = 18080;
+        public const int RtspPort = 15554;
+        public readonly string ConfigFile = Path.Combine(Path.GetTempPath(), "aibox-standin-test.json");
+        private readonly Process Proc;
+
+        public StandIn()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "stubs", "aibox", "run"))) root = Path.GetDirectoryName(root);
+            string sample = File.ReadAllText(Path.Combine(root, "stubs", "aibox", "config.json"));
+            File.WriteAllText(ConfigFile, sample.Replace("\"http_port\": 8080", "\"http_port\": " + HttpPort).Replace("\"rtsp_port\": 5554", "\"rtsp_port\": " + RtspPort));
+            Proc = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(root, "stubs", "aibox", "run")}\" \"{ConfigFile}\"")
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+            });
+            Proc.OutputDataReceived += (s, e) => { };
+            Proc.ErrorDataReceived += (s, e) => { };
+            Proc.BeginOutputReadLine();
+            Proc.BeginErrorReadLine();
+            var sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < 15000 && !PortOpen(HttpPort)) Thread.Sleep(100);
+        }
+
+        private static bool PortOpen(int port)
+        {
+            try
+            {
+                using (var client = new TcpClient("127.0.0.1", port)) return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 設定のカウンターを書き換える（代替はリクエスト毎に設定を読み直す）
+        /// </summary>
+        public void Edit(Func<string, string> change)
+        {
+            File.WriteAllText(ConfigFile + ".new", change(File.ReadAllText(ConfigFile)));
+            File.Replace(ConfigFile + ".new", ConfigFile, null);
+        }
+
+        public void Dispose()
+        {
+            if (!Proc.HasExited) Proc.Kill();
+        }
+    }
+
+    [CollectionDefinition("StandIn")]
+    public class StandInCollection : ICollectionFixture<StandIn>
+    {
+    }
+}
