@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AIBoxLineCountViewer.Tests
+{
+    public class AlartTests : TestBase
+    {
+        [Fact]
+        public void RulesAreSavedAndLoaded()
+        {
+            Assert.True(AlartManager.Save(new List<AlartManager.AlartSet> { new AlartManager.AlartSet { LineNum = 2, Threshold = 5, Msg = "混雑" } }));
+            AlartManager.Sets = new List<AlartManager.AlartSet>();
+            Assert.True(AlartManager.Load());
+            Assert.Equal("混雑", AlartManager.Sets.Single().Msg);
+        }
+
+        [Fact]
+        public void AnAlertFiresOnceAndRearmsBelowTheThreshold()
+        {
+            var line = OpenLine(2, 1, "c", "a");
+            AlartManager.Save(new List<AlartManager.AlartSet> { new AlartManager.AlartSet { LineNum = 2, Threshold = 10, Name = "混雑" } });
+            var shown = new List<string>();
+            Ui.Run(() =>
+            {
+                using (var host = new Form())
+                using (Ui.OnDialog(f => { if (f is FormAlart) { shown.Add(f.Text); f.Close(); } }))
+                {
+                    host.Show();
+                    foreach (int count in new[] { 9, 10, 12, 3, 11 })
+                    {
+                        AlartManager.ShowAlart(host, line, count);
+                        // アラート表示中は次のアラートを出さないので、閉じるまで待つ
+                        Ui.WaitFor(() => false, 400);
+                    }
+                    AlartManager.ShowAlart(host, OpenLine(3, 1, "c", "b"), 50);
+                    Ui.WaitFor(() => false, 400);
+                }
+            });
+            Assert.Equal(new[] { "通知アラート [混雑]", "通知アラート [混雑]" }, shown);
+        }
+    }
+}
