@@ -24,6 +24,7 @@ namespace AIBoxLineCountViewer.Tests
 
         protected TestBase()
         {
+            Ui.Run(() => { });
             Dir = Path.Combine(Path.GetTempPath(), "aibox-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             Directory.SetCurrentDirectory(Dir);
@@ -76,17 +77,40 @@ namespace AIBoxLineCountViewer.Tests
     /// </summary>
     public static class Ui
     {
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Mono の WindowsFormsSynchronizationContext は最初にコントロールを作ったスレッドへ Post するので、
+        /// 全テストの画面処理をメッセージを回し続ける 1 本のスレッドで行う
+        /// </summary>
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                new Control().CreateControl();
+                while (true)
+                {
+                    if (Work.TryTake(out Action action, 10)) action();
+                    Application.DoEvents();
+                }
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         public static void Run(Action body)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            using (var done = new ManualResetEventSlim())
             {
-                try { body(); }
-                catch (Exception ex) { error = ex; }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+                Work.Add(() =>
+                {
+                    try { body(); }
+                    catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
             if (error != null) throw new Exception("UI thread failed", error);
         }
 
