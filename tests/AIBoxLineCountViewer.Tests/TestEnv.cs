@@ -36,6 +36,8 @@ namespace AIBoxLineCountViewer.Tests
             UserFunc.LoginUser = new UserFunc.UserInfo { Uid = "admin", Pass = "admin123", Admin = true };
             AplSet.Xd = new AplSet.XMLData();
             CommonFunc.SetTmBase(DateTime.Now);
+            // 前のテストの分単位の最大値を持ち越さない
+            ((System.Collections.IDictionary)typeof(CountLogger).GetField("MaxCounters", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             // カウントログは作業フォルダに作り直す（初回のみ削除タイマーも開始）
             Ui.Sync(() => SQLiteHelper.RemakeDB());
             if (!DbReady)
@@ -85,8 +87,11 @@ namespace AIBoxLineCountViewer.Tests
         /// </summary>
         static Ui()
         {
+            // テストランナーが待ちで塞ぐスレッドの分、スレッドプールを最初から確保しておく
+            ThreadPool.SetMinThreads(32, 32);
             var thread = new Thread(() =>
             {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
                 new Control().CreateControl();
                 while (true)
                 {
@@ -111,6 +116,8 @@ namespace AIBoxLineCountViewer.Tests
                 });
                 done.Wait();
             }
+            error = error ?? DialogError;
+            DialogError = null;
             if (error != null) throw new Exception("UI thread failed", error);
         }
 
@@ -142,6 +149,8 @@ namespace AIBoxLineCountViewer.Tests
         /// <summary>
         /// 新しく開いたフォーム（メッセージボックス・ダイアログ）を handler に渡す。戻り値の Dispose で止める
         /// </summary>
+        private static Exception DialogError;
+
         public static IDisposable OnDialog(Action<Form> handler)
         {
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -151,7 +160,11 @@ namespace AIBoxLineCountViewer.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
                     // 後から呼ぶので、handler の中でモーダルが開いてもタイマーは動き続ける
-                    if (f.Visible && seen.Add(f)) f.BeginInvoke((Action)(() => handler(f)));
+                    if (f.Visible && seen.Add(f)) f.BeginInvoke((Action)(() =>
+                    {
+                        try { handler(f); }
+                        catch (Exception ex) { DialogError = ex; f.Close(); }
+                    }));
                 }
             };
             timer.Start();
@@ -181,15 +194,31 @@ namespace AIBoxLineCountViewer.Tests
     {
         public const int HttpPort = 18080;
         public const int RtspPort = 15554;
-        public readonly string ConfigFile = Path.Combine(Path.GetTempPath(), "aibox-standin-test.json");
-        private readonly Process Proc;
+        public readonly string ConfigFile;
+        private readonly int Port;
+        private Process Proc;
 
-        public StandIn()
+        public StandIn() : this(HttpPort, RtspPort)
         {
+        }
+
+        internal StandIn(int httpPort, int rtspPort)
+        {
+            Port = httpPort;
+            ConfigFile = Path.Combine(Path.GetTempPath(), $"aibox-standin-test-{httpPort}.json");
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "stubs", "aibox", "run"))) root = Path.GetDirectoryName(root);
             string sample = File.ReadAllText(Path.Combine(root, "stubs", "aibox", "config.json"));
-            File.WriteAllText(ConfigFile, sample.Replace("\"http_port\": 8080", "\"http_port\": " + HttpPort).Replace("\"rtsp_port\": 5554", "\"rtsp_port\": " + RtspPort));
+            File.WriteAllText(ConfigFile, sample.Replace("\"http_port\": 8080", "\"http_port\": " + httpPort).Replace("\"rtsp_port\": 5554", "\"rtsp_port\": " + rtspPort));
+            Root = root;
+            Start();
+        }
+
+        private readonly string Root;
+
+        public void Start()
+        {
+            string root = Root;
             Proc = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(root, "stubs", "aibox", "run")}\" \"{ConfigFile}\"")
             {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
@@ -199,7 +228,7 @@ namespace AIBoxLineCountViewer.Tests
             Proc.BeginOutputReadLine();
             Proc.BeginErrorReadLine();
             var sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < 15000 && !PortOpen(HttpPort)) Thread.Sleep(100);
+            while (sw.ElapsedMilliseconds < 15000 && !PortOpen(Port)) Thread.Sleep(100);
         }
 
         private static bool PortOpen(int port)
@@ -226,6 +255,7 @@ namespace AIBoxLineCountViewer.Tests
         public void Dispose()
         {
             if (!Proc.HasExited) Proc.Kill();
+            Proc.WaitForExit();
         }
     }
 
