@@ -49,13 +49,10 @@ namespace FFMpegWrap
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
-                    RedirectStandardError = true,
                     CreateNoWindow = true
                 };
                 using (var p = Process.Start(psi))
                 {
-                    p.ErrorDataReceived += (s, e) => { };
-                    p.BeginErrorReadLine();
                     string output = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();
                     if (p.ExitCode != 0) return -1;
@@ -112,12 +109,9 @@ namespace FFMpegWrap
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,
-                    RedirectStandardError = true,
                     CreateNoWindow = true
                 };
                 Decoder = Process.Start(psi);
-                Decoder.ErrorDataReceived += (s, e) => { };
-                Decoder.BeginErrorReadLine();
             }
             catch (Exception)
             {

@@ -221,12 +221,8 @@ namespace AIBoxLineCountViewer.Tests
             string root = Root;
             Proc = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{Path.Combine(root, "stubs", "aibox", "run")}\" \"{ConfigFile}\"")
             {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true
+                UseShellExecute = false
             });
-            Proc.OutputDataReceived += (s, e) => { };
-            Proc.ErrorDataReceived += (s, e) => { };
-            Proc.BeginOutputReadLine();
-            Proc.BeginErrorReadLine();
             var sw = Stopwatch.StartNew();
             while (sw.ElapsedMilliseconds < 15000 && !PortOpen(Port)) Thread.Sleep(100);
         }
