@@ -79,6 +79,7 @@ namespace AIBoxLineCountViewer.Tests
     /// </summary>
     public static class Ui
     {
+        private static Control Invoker;
         private static readonly System.Collections.Concurrent.BlockingCollection<Action> Work = new System.Collections.Concurrent.BlockingCollection<Action>();
 
         /// <summary>
@@ -92,7 +93,8 @@ namespace AIBoxLineCountViewer.Tests
             var thread = new Thread(() =>
             {
                 Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
-                new Control().CreateControl();
+                Invoker = new Control();
+                Invoker.CreateControl();
                 while (true)
                 {
                     if (Work.TryTake(out Action action, 10)) action();
@@ -114,7 +116,13 @@ namespace AIBoxLineCountViewer.Tests
                     catch (Exception ex) { error = ex; }
                     finally { done.Set(); }
                 });
-                done.Wait();
+                if (!done.Wait(120000))
+                {
+                    // 誰も閉じないモーダル画面で止まった場合は、開いている画面を全て閉じてテストを失敗にする
+                    Invoker.BeginInvoke((Action)(() => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); }));
+                    done.Wait(30000);
+                    throw new TimeoutException("UI thread did not finish");
+                }
             }
             error = error ?? DialogError;
             DialogError = null;
