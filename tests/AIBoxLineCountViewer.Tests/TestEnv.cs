@@ -247,15 +247,6 @@ namespace AIBoxLineCountViewer.Tests
             }
         }
 
-        /// <summary>
-        /// 設定のカウンターを書き換える（代替はリクエスト毎に設定を読み直す）
-        /// </summary>
-        public void Edit(Func<string, string> change)
-        {
-            File.WriteAllText(ConfigFile + ".new", change(File.ReadAllText(ConfigFile)));
-            File.Replace(ConfigFile + ".new", ConfigFile, null);
-        }
-
         public void Dispose()
         {
             if (!Proc.HasExited) Proc.Kill();

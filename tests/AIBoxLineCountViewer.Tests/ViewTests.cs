@@ -82,7 +82,6 @@ namespace AIBoxLineCountViewer.Tests
             var list = new UCLineListView();
             ShowIn(list, form =>
             {
-                Ui.Sync(() => Task.CompletedTask);
                 list.InitControls().Wait(5000);
                 var tiles = list.Controls.Find("FLPanel", true).Single().Controls.OfType<UCRealTime>().ToList();
                 Assert.Equal(2, tiles.Count);
