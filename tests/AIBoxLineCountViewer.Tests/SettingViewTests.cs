@@ -188,7 +188,8 @@ namespace AIBoxLineCountViewer.Tests
             Assert.Equal(2u, CounterData.Lines.Single().LineNum);
             Assert.Equal("a2", CounterData.Counters.Single().Zones.Single().UuidArea);
             Assert.Empty(Ui.Sync(() => SQLiteHelper.GetLogs(1, DateTime.Today, DateTime.Today.AddDays(1))));
-            Assert.Single(Ui.Sync(() => SQLiteHelper.GetLogs(2, DateTime.Today, DateTime.Today.AddDays(1))));
+            // 他のテストで始まった記録タイマーが 59 秒に書く行があり得るので、入れたログで確かめる
+            Assert.Contains(Ui.Sync(() => SQLiteHelper.GetLogs(2, DateTime.Today, DateTime.Today.AddDays(1))), l => l.UuidCount == "u");
             Assert.Equal(2u, AlartManager.Sets.Single().LineNum);
         }
 
