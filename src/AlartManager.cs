@@ -93,16 +93,9 @@ namespace AIBoxLineCountViewer
 		{
 			if (line == null) return;
 
-			// A line stays in Dones after it alerts, and it is re-armed only once its count drops
-			// below the threshold copied when it fired.
-			var done = Dones.Find(a => a.LineNum == line.LineNum);
-			if (done != null)
-			{
-				if (count >= done.Threshold)    //閾値割れをしていない
-					return;
-
-				Dones.Remove(done);
-			}
+			// A rule stays in Dones after it alerts, and it is re-armed only once the count drops
+			// below the threshold copied when that rule fired.
+			Dones.RemoveAll(a => a.LineNum == line.LineNum && count < a.Threshold);    //閾値割れ
 
 			// No new alert is posted while an alert dialog is open. The counter is changed only on
 			// the control's thread, around the modal dialog.
@@ -110,7 +103,7 @@ namespace AIBoxLineCountViewer
 			{
 				foreach (var alart in Sets)
 				{
-					if (alart.LineNum == line.LineNum && count >= alart.Threshold)
+					if (alart.LineNum == line.LineNum && count >= alart.Threshold && !Dones.Exists(a => a.LineNum == alart.LineNum && a.Name == alart.Name))
 					{
 						// A copy is stored so the re-arm check keeps using the threshold that was
 						// in force when the alert fired.

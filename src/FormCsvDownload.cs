@@ -82,12 +82,12 @@ namespace AIBoxLineCountViewer
             {
                 // Either picker may hold the earlier date, so the two are ordered here and the
                 // time of day is dropped. For example, picking the 3rd and then the 1st gives from
-                // = the 1st 00:00 and to = the 4th 00:00.
+                // = the 1st 00:00 and to = the last tick of the 3rd.
                 DateTime date1 = DTP1.Value < DTP2.Value ? DTP1.Value.Date : DTP2.Value.Date;
                 DateTime date2 = DTP1.Value > DTP2.Value ? DTP1.Value.Date : DTP2.Value.Date;
-                // The upper bound moves to midnight after the later date so that the whole of that
-                // day falls before it.
-                date2 = date2.AddDays(1);
+                // The upper bound moves to the last tick of the later date, so the query covers
+                // exactly the chosen days.
+                date2 = date2.AddDays(1).AddTicks(-1);
 
                 List<Line> lines = new List<Line>();
                 foreach (ListViewItem item in ListViewMain.SelectedItems)

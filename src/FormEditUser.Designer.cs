@@ -171,6 +171,7 @@ namespace AIBoxLineCountViewer
             this.LblPassWarning.Size = new System.Drawing.Size(347, 39);
             this.LblPassWarning.TabIndex = 12;
             this.LblPassWarning.Text = "パスワードは6文字以上20文字以下で、英大文字、英小文字、数字、および[!@#$%^&*()]で設定してください。";
+            this.LblPassWarning.UseMnemonic = false;
             // 
             // FormEditUser
             // 

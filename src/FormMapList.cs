@@ -333,10 +333,11 @@ namespace AIBoxLineCountViewer
                 var deletedLinesCount = deletedMaps.Sum(m => CounterData.Lines.Count(a => a.MapNum == m.MapNum));
 
                 // The cleanup below runs only when a removed map still has lines and the user
-                // answers Yes. The map list further down is saved either way.
+                // answers Yes. On No nothing is saved and the dialog stays open.
                 if (deletedLinesCount > 0 && MessageBox.Show($"削除するマップに登録されたラインが{deletedLinesCount}件あります。" +
                     "\r\nマップを削除すると対象のラインとカウントログ、及びアラート設定も削除されます。" +
-                    "\r\nよろしいですか？", "", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                    "\r\nよろしいですか？", "", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes) return;
+                if (deletedLinesCount > 0)
                 {
                     // The line set is collected once, so counter, log and alert removal all work
                     // on the same lines.

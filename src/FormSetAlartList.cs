@@ -286,9 +286,7 @@ namespace AIBoxLineCountViewer
 					Sets.Add(((AlartManager.AlartSet)ListViewAlart.Items[i].Tag));
 				}
 
-				AlartManager.Save(Sets);
-
-				return true;
+				return AlartManager.Save(Sets);
 			}
 			catch (Exception ex)
 			{

@@ -95,6 +95,8 @@ namespace AIBoxLineCountViewer
         {
             try
             {
+                if (!UserFunc.JudgeAdmin()) return;
+
                 if (MessageBox.Show("カウントログを全て削除します。\r\nよろしいですか？", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {
                     await SQLiteHelper.RemakeDB();

@@ -113,7 +113,7 @@ namespace AIBoxLineCountViewer
                             AddUser(form.UInfo!);
 
                             // This rebuilds the auto-login list so it includes the new user. When
-                            // the box is checked, the selection resets to the first user.
+                            // the box is checked, the selected user stays selected.
                             ChkAutoLogin_CheckedChanged(null, null);
                         }
                     }
@@ -271,13 +271,15 @@ namespace AIBoxLineCountViewer
                 CmbAutoLoginUid.Enabled = UserFunc.LoginUser!.Admin && ChkAutoLogin.Checked;
                 if (ChkAutoLogin.Checked)
                 {
+                    // 選択中のユーザーがリストに残っていれば選択し直す
+                    object selected = CmbAutoLoginUid.SelectedItem;
                     CmbAutoLoginUid.Items.Clear();
                     foreach (UserFunc.UserInfo user in Users!)
                     {
                         CmbAutoLoginUid.Items.Add(user.Uid);
                     }
                     // Users must hold at least one entry here, or setting index 0 throws.
-                    CmbAutoLoginUid.SelectedIndex = 0;
+                    CmbAutoLoginUid.SelectedIndex = selected != null && CmbAutoLoginUid.Items.Contains(selected) ? CmbAutoLoginUid.Items.IndexOf(selected) : 0;
                 }
                 else
                 {

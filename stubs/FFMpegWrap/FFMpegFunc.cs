@@ -105,7 +105,7 @@ namespace FFMpegWrap
             try
             {
                 var psi = new ProcessStartInfo("ffmpeg",
-                    $"-v error -rtsp_transport tcp -analyzeduration 0 -probesize 32 -i \"{Url}\" -f rawvideo -pix_fmt bgr24 -s {Width}x{Height} pipe:1")
+                    $"-v error -rtsp_transport tcp -analyzeduration 0 -probesize 32 -i \"{Url}\" -fps_mode passthrough -f rawvideo -pix_fmt bgr24 -s {Width}x{Height} pipe:1")
                 {
                     UseShellExecute = false,
                     RedirectStandardOutput = true,

@@ -40,5 +40,55 @@ namespace AIBoxLineCountViewer.Tests
             });
             Assert.Equal(new[] { "通知アラート [混雑]", "通知アラート [混雑]" }, shown);
         }
+
+        [Fact]
+        public void EachRuleOnALineFiresAndRearmsOnItsOwn()
+        {
+            var line = OpenLine(2, 1, "c", "a");
+            AlartManager.Save(new List<AlartManager.AlartSet>
+            {
+                new AlartManager.AlartSet { LineNum = 2, Threshold = 25, Name = "A25" },
+                new AlartManager.AlartSet { LineNum = 2, Threshold = 30, Name = "A30" }
+            });
+            var shown = new List<string>();
+            Ui.Run(() =>
+            {
+                using (var host = new Form())
+                using (Ui.OnDialog(f => { if (f is FormAlart) { shown.Add(f.Text); f.Close(); } }))
+                {
+                    host.Show();
+                    // 27 で A30 だけが閾値を割る
+                    foreach (int count in new[] { 26, 32, 27, 31 })
+                    {
+                        AlartManager.ShowAlart(host, line, count);
+                        Ui.WaitFor(() => false, 400);
+                    }
+                }
+            });
+            Assert.Equal(new[] { "通知アラート [A25]", "通知アラート [A30]", "通知アラート [A30]" }, shown);
+        }
+
+        [Fact]
+        public void TheListStaysOpenWhenSavingFails()
+        {
+            AlartManager.Sets = new List<AlartManager.AlartSet> { new AlartManager.AlartSet { LineNum = 2, Threshold = 10, Name = "混雑" } };
+            // 同名のフォルダがあると alarts.dat を書けない
+            System.IO.Directory.CreateDirectory("alarts.dat");
+            int errors = 0;
+            var result = DialogResult.None;
+            Ui.Run(() =>
+            {
+                using (Ui.OnDialog(f => { if (!(f is FormSetAlartList)) { errors++; f.Close(); } }))
+                using (var form = new FormSetAlartList())
+                {
+                    form.Show();
+                    Ui.Find<Button>(form, "ButtonOK").PerformClick();
+                    Ui.WaitFor(() => false, 300);
+                    result = form.DialogResult;
+                }
+            });
+            Assert.Equal(1, errors);
+            Assert.NotEqual(DialogResult.OK, result);
+        }
     }
 }

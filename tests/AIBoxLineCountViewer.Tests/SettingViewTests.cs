@@ -73,6 +73,16 @@ namespace AIBoxLineCountViewer.Tests
         }
 
         [Fact]
+        public void ANormalUserCannotEmptyTheCountLog()
+        {
+            InsertLog(1, DateTime.Today, 1, 1);
+            UserFunc.LoginUser = new UserFunc.UserInfo { Uid = "user1", Admin = false };
+            SetApl(f => Ui.Find<Button>(f, "ButtonRemakeDB").PerformClick(), d => d.DialogResult = DialogResult.Yes);
+            Ui.WaitFor(() => false, 500);
+            Assert.Contains(Ui.Sync(() => SQLiteHelper.GetLogs(1, DateTime.Today, DateTime.Today.AddDays(1))), l => l.UuidCount == "u");
+        }
+
+        [Fact]
         public void ImportAppliesAFileExportedBefore()
         {
             AplSet.Xd.AIBox.IP = "192.0.2.10";
@@ -90,9 +100,9 @@ namespace AIBoxLineCountViewer.Tests
                 {
                     // Mono のファイル選択画面: ファイル名を入れて開く
                     if (f is FormSetApl) return;
-                    var combo = AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    var combo = Ui.AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
                     combo.Text = file;
-                    AllControls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "開く").PerformClick();
+                    Ui.AllControls(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "開く").PerformClick();
                 }))
                 using (var form = new FormSetApl())
                 {
@@ -106,15 +116,6 @@ namespace AIBoxLineCountViewer.Tests
             AplSet.Xd = new AplSet.XMLData();
             AplSet.LoadSetting();
             Assert.Equal("192.0.2.10", AplSet.Xd.AIBox.IP);
-        }
-
-        private static IEnumerable<Control> AllControls(Control root)
-        {
-            foreach (Control c in root.Controls)
-            {
-                yield return c;
-                foreach (var child in AllControls(c)) yield return child;
-            }
         }
 
         private static (UCSetLineView view, PictureBox picture) LineView(Form form, List<string> updates)
@@ -224,6 +225,35 @@ namespace AIBoxLineCountViewer.Tests
             Assert.InRange(moved.Pt1.Y, 99, 101);
             Assert.InRange(moved.Pt2.X, 599, 601);
             Assert.InRange(moved.Pt2.Y, 499, 501);
+        }
+
+        [Fact]
+        public void AnsweringNoToDeletingAMapWithLinesSavesNothingAndStaysOpen()
+        {
+            CounterData.SaveMaps(new List<Map> { new Map { MapNum = 1, Name = "1F", Img = new Bitmap(80, 60) }, new Map { MapNum = 2, Name = "2F", Img = new Bitmap(80, 60) } });
+            CounterData.SaveLines(new List<Line> { OpenLine(1, 1, "c", "a1"), OpenLine(2, 1, "c", "a2") });
+            var result = DialogResult.None;
+            int items = 0;
+            Ui.Run(() =>
+            {
+                using (Ui.OnDialog(f => { if (!(f is FormMapList)) f.DialogResult = DialogResult.No; }))
+                using (var form = new FormMapList())
+                {
+                    form.Show();
+                    // 読込時に先頭のマップ（ライン 2 件）が選択されている
+                    Ui.Find<Button>(form, "ButtonDel").PerformClick();
+                    Ui.Find<Button>(form, "ButtonOK").PerformClick();
+                    Ui.WaitFor(() => false, 300);
+                    result = form.DialogResult;
+                    items = Ui.Find<ListView>(form, "ListViewMain").Items.Count;
+                }
+            });
+            Assert.NotEqual(DialogResult.OK, result);
+            Assert.Equal(1, items);
+            CounterData.LoadMaps();
+            Assert.Equal(new uint[] { 1, 2 }, CounterData.Maps.Select(m => m.MapNum));
+            CounterData.LoadLines();
+            Assert.Equal(2, CounterData.Lines.Count);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -178,6 +179,37 @@ namespace AIBoxLineCountViewer.Tests
             Assert.True(result);
             Assert.Equal(1, messages);
             Assert.Equal("user1", UserFunc.LoginUserID);
+        }
+
+        [Fact]
+        public void TheAutoLoginUserStaysSelectedUntilItIsDeleted()
+        {
+            UserFunc.Users.Add(UserFunc.LoginUser);
+            UserFunc.Users.Add(new UserFunc.UserInfo { Uid = "admin2", Pass = "admin234", Admin = true });
+            AplSet.Xd.AutoLoginUid = "admin2";
+            var selected = new List<string>();
+            Ui.Run(() =>
+            {
+                using (Ui.OnDialog(f =>
+                {
+                    if (!(f is FormEditUser)) return;
+                    Ui.Find<TextBox>(f, "TxtBoxUid").Text = "user3";
+                    Ui.Find<TextBox>(f, "TxtBoxPass").Text = "user3456";
+                    Ui.Find<TextBox>(f, "TxtBoxPass2").Text = "user3456";
+                    Ui.Find<Button>(f, "BtnOk").PerformClick();
+                }))
+                using (var form = new FormSetUser())
+                {
+                    form.Show();
+                    var combo = Ui.Find<ComboBox>(form, "CmbAutoLoginUid");
+                    Ui.Find<Button>(form, "BtnAdd").PerformClick();
+                    selected.Add(combo.Text);
+                    Ui.Find<ListView>(form, "ListViewUsers").Items[1].Selected = true;
+                    Ui.Find<Button>(form, "BtnDel").PerformClick();
+                    selected.Add(combo.Text);
+                }
+            });
+            Assert.Equal(new[] { "admin2", "admin" }, selected);
         }
     }
 }

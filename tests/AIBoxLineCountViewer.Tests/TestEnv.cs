@@ -179,6 +179,15 @@ namespace AIBoxLineCountViewer.Tests
             return timer;
         }
 
+        public static IEnumerable<Control> AllControls(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var child in AllControls(c)) yield return child;
+            }
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).First();

@@ -166,5 +166,36 @@ namespace AIBoxLineCountViewer.Tests
             Assert.StartsWith("1F,Line1,2026-12-14 09:00:00,4,3,1", rows[1]);
             Assert.StartsWith("1F,Line2,2026-12-14 09:00:00,7,5,2", rows[2]);
         }
+
+        [Fact]
+        public void CsvDownloadOfADayLeavesOutTheNextMidnight()
+        {
+            CounterData.Maps = new List<Map> { new Map { MapNum = 1, Name = "1F" } };
+            CounterData.Lines = new List<Line> { OpenLine(1, 1, "c1", "a1") };
+            InsertLog(1, Day.AddHours(23).AddMinutes(59), 3, 1);
+            InsertLog(1, Day.AddDays(1), 990, 9);
+            string file = Path.Combine(Dir, "day.csv");
+            Ui.Run(() =>
+            {
+                using (Ui.OnDialog(f =>
+                {
+                    // Mono のファイル保存画面: ファイル名を入れて保存する
+                    if (f is FormCsvDownload) return;
+                    Ui.AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                    Ui.AllControls(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "保存").PerformClick();
+                }))
+                using (var form = new FormCsvDownload())
+                {
+                    form.Show();
+                    Ui.Find<DateTimePicker>(form, "DTP1").Value = Day.AddHours(15);
+                    Ui.Find<DateTimePicker>(form, "DTP2").Value = Day.AddHours(8);
+                    Ui.Find<Button>(form, "ButtonOK").PerformClick();
+                    Assert.True(Ui.WaitFor(() => form.DialogResult == DialogResult.OK));
+                }
+            });
+            var rows = File.ReadAllLines(file);
+            Assert.Equal(2, rows.Length);
+            Assert.StartsWith("1F,Line1,2026-12-14 23:59:00,4,3,1", rows[1]);
+        }
     }
 }
