@@ -272,14 +272,14 @@ namespace AIBoxLineCountViewer
                 if (ChkAutoLogin.Checked)
                 {
                     // 選択中のユーザーがリストに残っていれば選択し直す
-                    object selected = CmbAutoLoginUid.SelectedItem;
+                    string selected = CmbAutoLoginUid.Text;
                     CmbAutoLoginUid.Items.Clear();
                     foreach (UserFunc.UserInfo user in Users!)
                     {
                         CmbAutoLoginUid.Items.Add(user.Uid);
                     }
                     // Users must hold at least one entry here, or setting index 0 throws.
-                    CmbAutoLoginUid.SelectedIndex = selected != null && CmbAutoLoginUid.Items.Contains(selected) ? CmbAutoLoginUid.Items.IndexOf(selected) : 0;
+                    CmbAutoLoginUid.SelectedIndex = Math.Max(CmbAutoLoginUid.Items.IndexOf(selected), 0);
                 }
                 else
                 {

@@ -80,6 +80,18 @@ namespace AIBoxLineCountViewer.Tests
             Assert.False(UserFunc.CheckLoginPass(""));
         }
 
+        /// <summary>
+        /// ユーザー登録画面に ID とパスワードを入れて OK を押す
+        /// </summary>
+        private static void EnterUser(Form f, string uid, string pass)
+        {
+            if (!(f is FormEditUser)) return;
+            Ui.Find<TextBox>(f, "TxtBoxUid").Text = uid;
+            Ui.Find<TextBox>(f, "TxtBoxPass").Text = pass;
+            Ui.Find<TextBox>(f, "TxtBoxPass2").Text = pass;
+            Ui.Find<Button>(f, "BtnOk").PerformClick();
+        }
+
         [Fact]
         public void FirstAdminIsRegisteredAndSaved()
         {
@@ -87,14 +99,7 @@ namespace AIBoxLineCountViewer.Tests
             bool ok = false;
             Ui.Run(() =>
             {
-                using (Ui.OnDialog(f =>
-                {
-                    if (!(f is FormEditUser)) return;
-                    Ui.Find<TextBox>(f, "TxtBoxUid").Text = "boss";
-                    Ui.Find<TextBox>(f, "TxtBoxPass").Text = "boss1234";
-                    Ui.Find<TextBox>(f, "TxtBoxPass2").Text = "boss1234";
-                    Ui.Find<Button>(f, "BtnOk").PerformClick();
-                }))
+                using (Ui.OnDialog(f => EnterUser(f, "boss", "boss1234")))
                 {
                     ok = Program.RegisterFirstAdmin();
                 }
@@ -190,14 +195,7 @@ namespace AIBoxLineCountViewer.Tests
             var selected = new List<string>();
             Ui.Run(() =>
             {
-                using (Ui.OnDialog(f =>
-                {
-                    if (!(f is FormEditUser)) return;
-                    Ui.Find<TextBox>(f, "TxtBoxUid").Text = "user3";
-                    Ui.Find<TextBox>(f, "TxtBoxPass").Text = "user3456";
-                    Ui.Find<TextBox>(f, "TxtBoxPass2").Text = "user3456";
-                    Ui.Find<Button>(f, "BtnOk").PerformClick();
-                }))
+                using (Ui.OnDialog(f => EnterUser(f, "user3", "user3456")))
                 using (var form = new FormSetUser())
                 {
                     form.Show();
