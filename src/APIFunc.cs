@@ -398,11 +398,10 @@ public class APIFunc
             if (code == HttpStatusCode.OK)
             {
                 string html = await response.Content.ReadAsStringAsync();
-                // Example: ["a.jpg","b.jpg"] followed by a newline loses its quotes, then its
-                // brackets and newline, and splits into "a.jpg" and "b.jpg". An empty list []
-                // yields one empty string, not an empty array. A space after a comma stays at the
-                // start of the next name.
-                images = html.Replace("\"", "").Trim(['[', ']', '\n']).Split(',');
+                // Example: ["a.jpg", "b.jpg"] followed by a newline loses its quotes, then its
+                // brackets and newline, and splits into "a.jpg" and "b.jpg"; the space after a
+                // comma is trimmed. An empty list [] yields an empty array.
+                images = Array.ConvertAll(html.Replace("\"", "").Trim(['[', ']', '\n', ' ']).Split([','], StringSplitOptions.RemoveEmptyEntries), s => s.Trim());
             }
             else
             {
@@ -446,9 +445,9 @@ public class APIFunc
             code = response.StatusCode;
             if (code == HttpStatusCode.OK)
             {
-                using var stream = await response.Content.ReadAsStreamAsync();
                 // The caller owns the returned Bitmap and is responsible for disposing it.
-                bmp = new Bitmap(stream);
+                // Bitmap は読み込み元のストリームを使い続けるので、応答とは別のメモリ上に置いて閉じない
+                bmp = new Bitmap(new System.IO.MemoryStream(await response.Content.ReadAsByteArrayAsync()));
             }
             else
             {

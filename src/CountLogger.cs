@@ -149,6 +149,8 @@ namespace AIBoxLineCountViewer
             if (CounterData.Lines == null)
                 return;
 
+            // この呼び出しで保存を始めたときだけ、終わりに保存中フラグを戻す
+            bool saving = false;
             try
             {
                 var now = CommonFunc.GetAiboxTime();
@@ -165,7 +167,7 @@ namespace AIBoxLineCountViewer
                     // fires twice during second 59.
                     if (IsSaving || LastSavedMinute == currentMinute)
                         return;
-                    IsSaving = true;
+                    IsSaving = saving = true;
                 }
 
                 var logs = GetAll().ToDictionary(l => l.UuidCount + "_" + l.LineNum.ToString(), l => l);
@@ -212,8 +214,9 @@ namespace AIBoxLineCountViewer
             }
             finally
             {
-                lock (SaveLock)
-                    IsSaving = false;
+                if (saving)
+                    lock (SaveLock)
+                        IsSaving = false;
             }
         }
 
@@ -301,7 +304,8 @@ namespace AIBoxLineCountViewer
             start = RoundMinutes(start, min);
             end = RoundMinutes(end, min);
 
-            var logs = await SQLiteHelper.GetLogs(lineNum, start, end);
+            // 最後の区間は区間の終わりまでのログを含める
+            var logs = await SQLiteHelper.GetLogs(lineNum, start, end.AddMinutes(min).AddSeconds(-1));
 
             // 集計
             var dict = logs

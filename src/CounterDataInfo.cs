@@ -566,10 +566,8 @@ namespace AIBoxLineCountViewer
         private static Image Base64ToImage(string base64)
         {
             if (string.IsNullOrEmpty(base64)) return null;
-            using (var ms = new System.IO.MemoryStream(Convert.FromBase64String(base64)))
-            {
-                return Image.FromStream(ms);
-            }
+            // Image は読み込み元のストリームを使い続けるので、ストリームは閉じない
+            return Image.FromStream(new System.IO.MemoryStream(Convert.FromBase64String(base64)));
         }
 
 

@@ -178,7 +178,10 @@ namespace AIBoxLineCountViewer
                 }
                 else
                 {
+                    // 表示中の複製を破棄する
+                    var old = Image;
                     Image = null;
+                    old?.Dispose();
                 }
             }
             catch (Exception ex)
@@ -220,17 +223,13 @@ namespace AIBoxLineCountViewer
         {
             try
             {
-                if (value)
-                    TmShowConnecting.Start();
-                else
-                    TmShowConnecting.Stop();
-
-                // Only the label updates are marshalled to the UI thread when called from another
-                // thread.
+                // The timer and the label are updated on the UI thread when called from another
+                // thread; a timer started on a thread without a message loop never ticks.
                 if (this.InvokeRequired)
                 {
                     this.Invoke(new Action(() =>
                     {
+                        TmShowConnecting.Enabled = value;
                         if (value)
                             LblState.ForeColor = Color.White;
                         LblState.Visible = value;
@@ -238,6 +237,11 @@ namespace AIBoxLineCountViewer
                 }
                 else
                 {
+                    if (value)
+                        TmShowConnecting.Start();
+                    else
+                        TmShowConnecting.Stop();
+
                     if (value)
                         LblState.ForeColor = Color.White;
                     LblState.Visible = value;

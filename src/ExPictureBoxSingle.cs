@@ -37,6 +37,11 @@ namespace AIBoxLineCountViewer
         private volatile bool ProcNewFrameThreadStop=true;
         private volatile bool ProcNewFrameThreadStopped = true;
         private volatile bool FFmpgFileOpenThreadDone = true;
+        //結果を受け取るオープン（待ちを打ち切った古いオープンの結果は捨てる）
+        private FFMpegWrap.FFMpegFunc FFmpgFileOpening = null;
+        private readonly object FFmpgFileOpenLock = new object();
+        //切断が要求された（再接続の待ち中に切断されたら再接続しない）
+        private volatile bool DisconnectRequested = false;
 
         //コンストラクタ　　★初期化処理無し
         public ExPictureBoxSingle(int idx, EventHandler evt) : base(idx, evt)
@@ -61,6 +66,7 @@ namespace AIBoxLineCountViewer
             // The channel is 1-based. Idx 0 gives .../live/ch1.
             FFMpegFile = string.Format("rtsp://{0}:{1}@{2}:{3}/live/ch{4}", AplSet.Xd.AIBox.User, AplSet.Xd.AIBox.Pass, AplSet.Xd.AIBox.IP, AplSet.Xd.AIBox.RtspPort, Idx + 1);
             // ConnectCameraAsync returns at once unless CameraConnect is already true.
+            DisconnectRequested = false;
             CameraConnect = true;
             ConnectCameraAsync();
         }
@@ -123,6 +129,7 @@ namespace AIBoxLineCountViewer
                     SetImage(null);
                 }
                 // Clearing CameraConnect ends any first-frame wait still running.
+                DisconnectRequested = true;
                 CameraConnect = false;
                 //スレッド停止
                 await Task.Run(() =>
@@ -174,6 +181,8 @@ namespace AIBoxLineCountViewer
                 //
                 //再接続開始
                 //
+                if (DisconnectRequested)
+                    return;
                 CameraConnect = true;
                 GotFirstFrame = false;
                 StartProcNewFrameThread();
@@ -206,8 +215,10 @@ namespace AIBoxLineCountViewer
         private void StartProcNewFrameThread()
         {
             // The stop flag is reset before Start. Otherwise the new worker would leave its
-            // do-while after one pass.
+            // do-while after one pass. The stopped flag is cleared here too, so a disconnect
+            // right after this waits for the new worker even before it has begun running.
             ProcNewFrameThreadStop = false;
+            ProcNewFrameThreadStopped = false;
             ThreadProcNewFrame = new Thread(ProcNewFrameThread);
             ThreadProcNewFrame.Name = "ProcNewFrameThread";
             // Lowest priority keeps frame decoding behind the UI thread.
@@ -221,8 +232,15 @@ namespace AIBoxLineCountViewer
             FFMpegWrap.FFMpegFunc ffMpeg = (FFMpegWrap.FFMpegFunc)arg;
             // OpenFile may block on the network, so it runs on its own thread and the caller can
             // stop waiting.
-            FFmpgFileOpenThreadRet = ffMpeg.OpenFile(FFMpegFile);
-            FFmpgFileOpenThreadDone = true;
+            int ret = ffMpeg.OpenFile(FFMpegFile);
+            lock (FFmpgFileOpenLock)
+            {
+                // 待ちを打ち切られた後のオープンは、次の試行の結果を上書きしない
+                if (ffMpeg != FFmpgFileOpening)
+                    return;
+                FFmpgFileOpenThreadRet = ret;
+                FFmpgFileOpenThreadDone = true;
+            }
         }
 
         //FFmpeg ファイルクローズ用
@@ -285,8 +303,12 @@ namespace AIBoxLineCountViewer
                         // Done and Ret are reset before Start. After a timeout or a stop request,
                         // ret is read from FFmpgFileOpenThreadRet, which stays -1 unless the open
                         // thread has finished, so the wait counts as an open failure.
-                        FFmpgFileOpenThreadDone = false;
-                        FFmpgFileOpenThreadRet = -1;
+                        lock (FFmpgFileOpenLock)
+                        {
+                            FFmpgFileOpenThreadDone = false;
+                            FFmpgFileOpenThreadRet = -1;
+                            FFmpgFileOpening = ffMpeg;
+                        }
                         fileOpenThread.Start(ffMpeg);
                         //タイムアウト
                         DateTime startTm = DateTime.Now;
@@ -301,7 +323,12 @@ namespace AIBoxLineCountViewer
                             }
                             Thread.Sleep(100);
                         }
-                        ret = FFmpgFileOpenThreadRet;
+                        lock (FFmpgFileOpenLock)
+                        {
+                            ret = FFmpgFileOpenThreadRet;
+                            // 打ち切ったオープンの結果はもう受け取らない
+                            FFmpgFileOpening = null;
+                        }
                         if (ret != 0)
                         {
                             if (ret == -1)
@@ -406,6 +433,8 @@ namespace AIBoxLineCountViewer
                                 if (!GotFirstFrame)
                                 {
                                     GotFirstFrame = true;
+                                    // 再接続できたので、次の切断・オープン失敗はまたログに残す
+                                    IpCamDisconnected = false;
                                 }
 
                                 //描画
@@ -463,7 +492,6 @@ namespace AIBoxLineCountViewer
                                             this.Invoke(new Action(() =>
                                             {
                                                 SetImage(bmp);
-                                                bmp.Dispose();
                                             }));
                                         }
                                         catch (Exception e)
@@ -471,6 +499,8 @@ namespace AIBoxLineCountViewer
                                             CommonFunc.DebugWrite(e);
                                         }
                                     }
+                                    // 停止要求後や Invoke 失敗時も破棄する
+                                    bmp.Dispose();
                                 }
 
                                 //デコード終了フラグクリア

@@ -213,6 +213,11 @@ namespace AIBoxLineCountViewer
             {
                 components.Dispose();
             }
+            //閉じるボタンタイマー破棄
+            if (disposing)
+            {
+                TimerClose?.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -149,6 +149,8 @@ namespace AIBoxLineCountViewer
                 TextBoxName.Text = TextBoxName.Text.Trim();
                 TextBoxUuidCount.Text = TextBoxUuidCount.Text.Trim();
                 TextBoxUuidArea.Text = TextBoxUuidArea.Text.Trim();
+                // 空白だけの名前は未入力と同じ（OK ボタンは無効になる）
+                if (string.IsNullOrEmpty(TextBoxName.Text)) return;
 
                 // UUID情報変更時は他で使われていないかチェック
                 if (LineInfo.UuidCount != TextBoxUuidCount.Text || LineInfo.UuidArea != TextBoxUuidArea.Text)

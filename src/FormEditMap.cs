@@ -40,7 +40,11 @@ namespace AIBoxLineCountViewer
                     dlg.Filter = "画像ファイル (*.png;*.jpg;*.jpeg;*.bmp;*.gif)|*.png;*.jpg;*.jpeg;*.bmp;*.gif";
 
                     if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        // 差し替える画像がこの画面で読み込んだものなら破棄する
+                        if (PictureMain.Image != MapImage) PictureMain.Image?.Dispose();
                         PictureMain.Image = Image.FromFile(dlg.FileName);
+                    }
                 }
             }
             catch (Exception ex) { CommonFunc.ShowErrMsgBox(ex); }

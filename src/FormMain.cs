@@ -337,7 +337,7 @@ namespace AIBoxLineCountViewer
         }
 
         // Written to the settings file when the form closes.
-        AplSet.Xd.FormMaximized = WindowState == FormWindowState.Maximized;
+        AplSet.Xd.FormMaximized = WindowStateBack == FormWindowState.Maximized;
       }
       catch (Exception ex)
       {
@@ -379,6 +379,9 @@ namespace AIBoxLineCountViewer
       {
         //設定を保存
         AplSet.SaveSetting();
+
+        //時刻更新タイマー破棄（ログアウト・Windows からの終了を含む）
+        TmClock?.Dispose();
 
         // Timers are stopped after the settings are saved. FormReset also disposes them and resets
         // the camera view.

@@ -118,8 +118,9 @@ namespace AIBoxLineCountViewer
                             break;
                         }
                     }
-                    ComboMap.SelectedIndex = 0;
-                    ComboLine.SelectedIndex = 0;
+                    // マップやラインがない場合は未選択のまま
+                    if (ComboMap.Items.Count > 0) ComboMap.SelectedIndex = 0;
+                    if (ComboLine.Items.Count > 0) ComboLine.SelectedIndex = 0;
                     // This defaults to 10 seconds. A value of 0 keeps the notification shown.
                     NumTime.Value = 10;
                 }

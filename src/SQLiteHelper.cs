@@ -256,12 +256,10 @@ namespace AIBoxLineCountViewer
                                     countValue = counts.Sum(c => c.CountTotal);
                                 }
                             }
-                            // The minute is truncated only within its hour. With unitMin 15, 10:37
-                            // becomes 10:30. Any unitMin of 60 or more maps every minute to the
-                            // start of its hour.
-                            DateTime roundedTimestamp = new DateTime(
-                                timestamp.Year, timestamp.Month, timestamp.Day,
-                                timestamp.Hour, (timestamp.Minute / unitMin) * unitMin, 0);
+                            // The minute of the day is truncated to its slot. With unitMin 15, 10:37
+                            // becomes 10:30; with unitMin 1440, every minute maps to 00:00.
+                            DateTime roundedTimestamp = timestamp.Date.AddMinutes(
+                                (timestamp.Hour * 60 + timestamp.Minute) / unitMin * unitMin);
                             // Rows arrive in ascending time, so when several minutes fall in one
                             // slot the last one overwrites the rest. The slot therefore holds the
                             // value at its latest minute, not a sum. For example, with unitMin 15,
@@ -399,10 +397,9 @@ namespace AIBoxLineCountViewer
                                     countValue = counts.Sum(c => c.CountTotal);
                                 }
                             }
-                            // 端数はunitMin分単位まで切り捨て
-                            DateTime roundedTimestamp = new DateTime(
-                                timestamp.Year, timestamp.Month, timestamp.Day,
-                                timestamp.Hour, (timestamp.Minute / unitMin) * unitMin, 0);
+                            // 端数はunitMin分単位まで切り捨て（0時からの分で区切る）
+                            DateTime roundedTimestamp = timestamp.Date.AddMinutes(
+                                (timestamp.Hour * 60 + timestamp.Minute) / unitMin * unitMin);
                             dailyCounts[roundedTimestamp] = countValue;
                         }
                     }

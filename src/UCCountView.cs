@@ -94,6 +94,8 @@ namespace AIBoxLineCountViewer
                 Interlocked.Exchange(ref PendingUpdate, 0);
                 if (IsDisposed) return;
                 if (IsFront) FLPanel.SuspendLayout();
+                // 作り直す前の表示を破棄する
+                foreach (Control ctrl in FLPanel.Controls.Cast<Control>().ToList()) ctrl.Dispose();
                 FLPanel.Controls.Clear();
                 foreach (var item in GetDisplayItems())
                 {

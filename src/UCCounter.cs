@@ -41,8 +41,8 @@ namespace AIBoxLineCountViewer
             // CreateDetailRows keeps.
             HeightDef = this.Height;
 
-            Counter = counter.Clone();
-            Zone = zone.Clone();
+            Counter = counter?.Clone();
+            Zone = zone?.Clone();
 
             List<Label> targetLabels = new List<Label>() { LabelMap, LabelLine, LabelKind, LabelCount, LabelElement, LabelCountA, LabelCountB, LabelTime, LabelCounterInfo, LabelAreaInfo };
             // Widths come from the next entry, so 11 lefts are needed for 10 labels. For example,

@@ -128,6 +128,8 @@ namespace AIBoxLineCountViewer
                     FLPanel.SuspendLayout();
                 }
 
+                // 作り直す前の表示を破棄する
+                foreach (Control ctrl in FLPanel.Controls.Cast<Control>().ToList()) ctrl.Dispose();
                 FLPanel.Controls.Clear();
                 var lines = CounterData.GetSortedLines();
                 foreach (var line in lines)

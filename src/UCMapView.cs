@@ -867,6 +867,11 @@ namespace AIBoxLineCountViewer
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                LineNameFont.Dispose();
+                CountFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -418,6 +418,8 @@ namespace AIBoxLineCountViewer
 				} else {
 					this.DrawChart(list);
 				}
+			} catch (Exception ex) {
+				CommonFunc.ErrLogWrite(ex);
 			} finally {
 				this.ChartLock.Release();
 			}

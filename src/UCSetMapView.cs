@@ -56,6 +56,7 @@ namespace AIBoxLineCountViewer
             foreach (UCMapInfo uc in FLPanel.Controls.OfType<UCMapInfo>().ToList())
             {
                 FLPanel.Controls.Remove(uc);
+                uc.Dispose();
             }
             #endregion
             for (int idx = 0; idx < CounterData.Maps.Count; idx++)

@@ -69,6 +69,44 @@ namespace AIBoxLineCountViewer.Tests
         }
 
         [Fact]
+        public void AnAlertClosedByItsCountdownStopsItsTimer()
+        {
+            var line = OpenLine(2, 1, "c", "a");
+            AlartManager.Save(new List<AlartManager.AlartSet> { new AlartManager.AlartSet { LineNum = 2, Threshold = 10, Name = "混雑", Time = 1 } });
+            FormAlart alart = null;
+            Ui.Run(() =>
+            {
+                using (var host = new Form())
+                using (Ui.OnDialog(f => alart = alart ?? f as FormAlart))
+                {
+                    host.Show();
+                    AlartManager.ShowAlart(host, line, 12);
+                    Assert.True(Ui.WaitFor(() => alart != null && alart.IsDisposed, 5000));
+                }
+            });
+            Assert.False(((Timer)Ui.Field(alart, "TimerClose")).Enabled);
+        }
+
+        [Fact]
+        public void ANewAlertWithoutMapsOpensWithTheDefaultTime()
+        {
+            int errors = 0;
+            decimal time = 0;
+            Ui.Run(() =>
+            {
+                using (Ui.OnDialog(f => { if (!(f is FormSetAlart)) { errors++; f.Close(); } }))
+                using (var form = new FormSetAlart(new List<string>()))
+                {
+                    form.Show();
+                    Ui.WaitFor(() => false, 300);
+                    time = Ui.Find<NumericUpDown>(form, "NumTime").Value;
+                }
+            });
+            Assert.Equal(0, errors);
+            Assert.Equal(10, time);
+        }
+
+        [Fact]
         public void TheListStaysOpenWhenSavingFails()
         {
             AlartManager.Sets = new List<AlartManager.AlartSet> { new AlartManager.AlartSet { LineNum = 2, Threshold = 10, Name = "混雑" } };

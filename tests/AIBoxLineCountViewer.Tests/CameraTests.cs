@@ -46,5 +46,23 @@ namespace AIBoxLineCountViewer.Tests
                 }
             });
         }
+
+        [Fact]
+        public void TheConnectingDotsMoveWhenShownFromTheDecodeThread()
+        {
+            Ui.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var view = new ExPictureBoxCam(0, null) { Dock = DockStyle.Fill };
+                    form.Controls.Add(view);
+                    form.Show();
+                    var shown = System.Threading.Tasks.Task.Run(() => view.ShowConnecting());
+                    Assert.True(Ui.WaitFor(() => shown.IsCompleted));
+                    var state = (Label)Ui.Field(view, "LblState");
+                    Assert.True(Ui.WaitFor(() => state.Text.StartsWith("接続中"), 2000));
+                }
+            });
+        }
     }
 }

@@ -53,8 +53,10 @@ namespace AIBoxLineCountViewer.Tests
         {
             InsertLog(1, Day.AddHours(9), 4, 0);
             InsertLog(1, Day.AddHours(9).AddMinutes(3), 7, 0);
+            // 終了時刻が区間の途中でも、その区間のログを含める
+            InsertLog(1, Day.AddHours(9).AddMinutes(12), 9, 0);
             var list = Ui.Sync(() => CountLogger.GetAverageCount(1, Day.AddHours(9), Day.AddHours(9).AddMinutes(14), 5));
-            Assert.Equal(new[] { 6, 0, 0 }, list.Select(a => a.Value));
+            Assert.Equal(new[] { 6, 0, 9 }, list.Select(a => a.Value));
         }
 
         [Fact]
@@ -80,6 +82,10 @@ namespace AIBoxLineCountViewer.Tests
             var december = Ui.Sync(() => SQLiteHelper.GetMonthlyAverage(1, 12, 60, true, CountDir.Total));
             Assert.Equal(130f / 3, december[new DateTime(2000, 1, 1, 9, 0, 0)], 1);
             Assert.Empty(Ui.Sync(() => SQLiteHelper.GetMonthlyAverage(1, 13, 60, true, CountDir.Total)));
+
+            // 1 日単位の区間は、日毎の最後の値の平均
+            Assert.Equal(19f, Ui.Sync(() => SQLiteHelper.GetWeekdayAverage(1, 1, 1440, true, CountDir.Total)).Single().Value);
+            Assert.Equal(142f / 3, Ui.Sync(() => SQLiteHelper.GetMonthlyAverage(1, 12, 1440, true, CountDir.Total)).Single().Value, 1);
             Assert.Empty(Ui.Sync(() => SQLiteHelper.GetWeekdayAverage(1, 1, 0, true, CountDir.Total)));
         }
 

@@ -86,6 +86,9 @@ namespace AIBoxLineCountViewer.Tests
                 var tiles = list.Controls.Find("FLPanel", true).Single().Controls.OfType<UCRealTime>().ToList();
                 Assert.Equal(2, tiles.Count);
                 Assert.True(Ui.WaitFor(() => Ui.Find<Label>(tiles[0], "LabelLineName").Text == "Line2"));
+                // 作り直すと前のタイルは破棄される
+                list.InitControls().Wait(5000);
+                Assert.All(tiles, t => Assert.True(t.IsDisposed));
             });
         }
 
@@ -104,6 +107,9 @@ namespace AIBoxLineCountViewer.Tests
                 Assert.Equal(new[] { "a1", "b1" }, rows.Select(r => r.Zone.UuidArea));
                 Assert.Equal("7", Ui.Find<Label>(rows[0], "LabelCount").Text);
                 Assert.Equal("1F", Ui.Find<Label>(rows[1], "LabelMap").Text);
+                // 作り直すと前の行は破棄される
+                view.InitControls().Wait(5000);
+                Assert.All(rows, r => Assert.True(r.IsDisposed));
             });
         }
 
