@@ -1,4 +1,9 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -45,6 +50,55 @@ namespace AIBoxLineCountViewer.Tests
                     Assert.True(Ui.WaitFor(() => (bool)Ui.Field(view, "ProcNewFrameThreadStopped")), "stopped");
                 }
             });
+        }
+
+        [Fact]
+        public void AnOpenThatEndsAfterItsTimeoutIsNotTakenForTheRetry()
+        {
+            // 1 回目の接続は 10 秒の待ちの後、再試行中に中継し始め、2 回目の接続には答えない
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var sockets = new List<TcpClient>();
+            Task.Run(async () =>
+            {
+                for (int n = 0; ; n++)
+                {
+                    var client = await listener.AcceptTcpClientAsync();
+                    lock (sockets) sockets.Add(client);
+                    if (n > 0) continue;
+                    await Task.Delay(18000);
+                    var server = new TcpClient("127.0.0.1", StandIn.RtspPort);
+                    lock (sockets) sockets.Add(server);
+                    _ = client.GetStream().CopyToAsync(server.GetStream());
+                    _ = server.GetStream().CopyToAsync(client.GetStream());
+                }
+            });
+            AplSet.Xd.AIBox.IP = "127.0.0.1";
+            AplSet.Xd.AIBox.RtspPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    using (var form = new Form { Size = new Size(400, 300) })
+                    {
+                        var view = new ExPictureBoxSingle(1, null) { Dock = DockStyle.Fill, Running = true };
+                        form.Controls.Add(view);
+                        form.Show();
+                        view.ConnectCam();
+                        Ui.WaitFor(() => false, 22000);
+                        view.DisconnectCameraAsync();
+                    }
+                });
+            }
+            finally
+            {
+                listener.Stop();
+                lock (sockets) sockets.ForEach(s => s.Close());
+            }
+            // 再試行のオープンは終わっていないので、ストリーム開始へ進まない
+            string log = File.ReadAllText(Directory.GetFiles(Dir, "SystemLog_*.log")[0]);
+            Assert.Contains("ファイルがオープンできませんでした。", log);
+            Assert.DoesNotContain("正常なサイズ情報が取得できませんでした。", log);
         }
 
         [Fact]
