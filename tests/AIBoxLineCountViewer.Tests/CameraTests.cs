@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -27,11 +28,13 @@ namespace AIBoxLineCountViewer.Tests
             }
         }
 
-        [Fact]
-        public void TheLiveViewShowsMovingFramesFromTheStream()
+        /// <summary>
+        /// 127.0.0.1 の rtspPort につないだライブ映像を開いて body を実行する
+        /// </summary>
+        private static void ShowLiveView(int rtspPort, Action<ExPictureBoxSingle> body)
         {
             AplSet.Xd.AIBox.IP = "127.0.0.1";
-            AplSet.Xd.AIBox.RtspPort = StandIn.RtspPort;
+            AplSet.Xd.AIBox.RtspPort = rtspPort;
             Ui.Run(() =>
             {
                 using (var form = new Form { Size = new Size(400, 300) })
@@ -40,15 +43,23 @@ namespace AIBoxLineCountViewer.Tests
                     form.Controls.Add(view);
                     form.Show();
                     view.ConnectCam();
-
-                    Assert.True(Ui.WaitFor(() => view.Image != null, 20000), "first frame");
-                    Assert.Equal(new Size(320, 240), view.Image.Size);
-                    string first = Frame(view.Image);
-                    Assert.True(Ui.WaitFor(() => Frame(view.Image) != first, 20000), "moving");
-
-                    view.DisconnectCameraAsync();
-                    Assert.True(Ui.WaitFor(() => (bool)Ui.Field(view, "ProcNewFrameThreadStopped")), "stopped");
+                    body(view);
                 }
+            });
+        }
+
+        [Fact]
+        public void TheLiveViewShowsMovingFramesFromTheStream()
+        {
+            ShowLiveView(StandIn.RtspPort, view =>
+            {
+                Assert.True(Ui.WaitFor(() => view.Image != null, 20000), "first frame");
+                Assert.Equal(new Size(320, 240), view.Image.Size);
+                string first = Frame(view.Image);
+                Assert.True(Ui.WaitFor(() => Frame(view.Image) != first, 20000), "moving");
+
+                view.DisconnectCameraAsync();
+                Assert.True(Ui.WaitFor(() => (bool)Ui.Field(view, "ProcNewFrameThreadStopped")), "stopped");
             });
         }
 
@@ -73,21 +84,12 @@ namespace AIBoxLineCountViewer.Tests
                     _ = server.GetStream().CopyToAsync(client.GetStream());
                 }
             });
-            AplSet.Xd.AIBox.IP = "127.0.0.1";
-            AplSet.Xd.AIBox.RtspPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             try
             {
-                Ui.Run(() =>
+                ShowLiveView(((IPEndPoint)listener.LocalEndpoint).Port, view =>
                 {
-                    using (var form = new Form { Size = new Size(400, 300) })
-                    {
-                        var view = new ExPictureBoxSingle(1, null) { Dock = DockStyle.Fill, Running = true };
-                        form.Controls.Add(view);
-                        form.Show();
-                        view.ConnectCam();
-                        Ui.WaitFor(() => false, 22000);
-                        view.DisconnectCameraAsync();
-                    }
+                    Ui.WaitFor(() => false, 22000);
+                    view.DisconnectCameraAsync();
                 });
             }
             finally
