@@ -237,11 +237,7 @@ namespace AIBoxLineCountViewer
                 }
                 else
                 {
-                    if (value)
-                        TmShowConnecting.Start();
-                    else
-                        TmShowConnecting.Stop();
-
+                    TmShowConnecting.Enabled = value;
                     if (value)
                         LblState.ForeColor = Color.White;
                     LblState.Visible = value;

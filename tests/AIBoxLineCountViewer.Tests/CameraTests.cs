@@ -113,7 +113,7 @@ namespace AIBoxLineCountViewer.Tests
                     var view = new ExPictureBoxCam(0, null) { Dock = DockStyle.Fill };
                     form.Controls.Add(view);
                     form.Show();
-                    var shown = System.Threading.Tasks.Task.Run(() => view.ShowConnecting());
+                    var shown = Task.Run(() => view.ShowConnecting());
                     Assert.True(Ui.WaitFor(() => shown.IsCompleted));
                     var state = (Label)Ui.Field(view, "LblState");
                     Assert.True(Ui.WaitFor(() => state.Text.StartsWith("接続中"), 2000));
