@@ -156,7 +156,7 @@ namespace AIBoxLineCountViewer
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "マップ一覧";
-            this.Load += new System.EventHandler(this.FormSetMap_Load);
+            this.Load += new System.EventHandler(this.FormMapList_Load);
             this.ResumeLayout(false);
 
         }

@@ -47,7 +47,7 @@ namespace AIBoxLineCountViewer
         /// </summary>
         /// <param name="sender">オブジェクト</param>
         /// <param name="e">イベントオブジェクト</param>
-        private void FormSetMap_Load(object sender, EventArgs e)
+        private void FormMapList_Load(object sender, EventArgs e)
         {
             try
             {

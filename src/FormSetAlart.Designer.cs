@@ -399,7 +399,7 @@ namespace AIBoxLineCountViewer
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "アラート設定";
-            this.Load += new System.EventHandler(this.FormAlartSet_Load);
+            this.Load += new System.EventHandler(this.FormSetAlart_Load);
             ((System.ComponentModel.ISupportInitialize)(this.NumTime)).EndInit();
             this.GroupDlg.ResumeLayout(false);
             this.GroupDlg.PerformLayout();

@@ -34,7 +34,7 @@ namespace AIBoxLineCountViewer
             this.Text = "アラート設定" + (ModeAdd ? "追加" : "編集");
         }
 
-        private void FormAlartSet_Load(object sender, EventArgs e)
+        private void FormSetAlart_Load(object sender, EventArgs e)
         {
             try {
                 ComboMap.SelectedIndex = -1;

@@ -477,7 +477,7 @@ namespace AIBoxLineCountViewer
             this.Font = new System.Drawing.Font("メイリオ", 9F);
             this.Name = "UCMapView";
             this.Size = new System.Drawing.Size(1164, 814);
-            this.Load += new System.EventHandler(this.UCDashboard_Load);
+            this.Load += new System.EventHandler(this.UCMapView_Load);
             ((System.ComponentModel.ISupportInitialize)(this.PictureMap)).EndInit();
             this.SplitContainerMain.Panel1.ResumeLayout(false);
             this.SplitContainerMain.Panel2.ResumeLayout(false);

@@ -35,7 +35,7 @@ namespace AIBoxLineCountViewer
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
             this.UpdateStyles();
 
-            // Layout suspended here is resumed in UCDashboard_Load under the same DesignMode test.
+            // Layout suspended here is resumed in UCMapView_Load under the same DesignMode test.
             if (!this.DesignMode)
             {
                 this.SuspendLayout();
@@ -101,7 +101,7 @@ namespace AIBoxLineCountViewer
 
         private bool IsFront => CommonFunc.IsFront(this);
 
-        private void UCDashboard_Load(object sender, EventArgs e)
+        private void UCMapView_Load(object sender, EventArgs e)
         {
             try
             {

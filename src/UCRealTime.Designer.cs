@@ -159,8 +159,8 @@ namespace AIBoxLineCountViewer
 			this.Font = new System.Drawing.Font("メイリオ", 9F);
 			this.Name = "UCRealTime";
 			this.Size = new System.Drawing.Size(400, 442);
-			this.Load += new System.EventHandler(this.UCRealTimeCarType_Load);
-			this.Resize += new System.EventHandler(this.UCRealTimeCarType_Resize);
+			this.Load += new System.EventHandler(this.UCRealTime_Load);
+			this.Resize += new System.EventHandler(this.UCRealTime_Resize);
 			((System.ComponentModel.ISupportInitialize)(this.PBOffTime)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.ChartMain)).EndInit();
 			this.ResumeLayout(false);

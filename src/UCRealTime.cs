@@ -81,7 +81,7 @@ namespace AIBoxLineCountViewer
 		/// <summary>
 		/// 初期処理
 		/// </summary>
-		private void UCRealTimeCarType_Load(object sender, EventArgs e)
+		private void UCRealTime_Load(object sender, EventArgs e)
 		{
 			try {
 				// コンストラクタで停止したレイアウトを再開する
@@ -112,7 +112,7 @@ namespace AIBoxLineCountViewer
 		/// <summary>
 		/// サイズ変更時
 		/// </summary>
-		private void UCRealTimeCarType_Resize(object sender, EventArgs e)
+		private void UCRealTime_Resize(object sender, EventArgs e)
 		{
 			this.PBOffTime.Left = (this.Width - this.PBOffTime.Width) / 2;
 			this.PBOffTime.Top = (this.Height - this.PBOffTime.Height) / 2;
