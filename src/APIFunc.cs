@@ -193,7 +193,7 @@ public class APIFunc
         public int b { get; set; }
     }
 
-    private string? AIBoxPass;
+    private string? AIBoxUrl;
     /// <summary>
     /// One handler is shared by all four clients, so they share its connections and credentials.
     /// </summary>
@@ -238,7 +238,7 @@ public class APIFunc
             this.ClientGetCount?.Dispose();
             this.ClientHnd?.Dispose();
 
-            this.AIBoxPass = $"{(https ? "https" : "http")}://{ip}:{port}";
+            this.AIBoxUrl = $"{(https ? "https" : "http")}://{ip}:{port}";
 
             var credentials = new CredentialCache();
             if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(pass))
@@ -246,7 +246,7 @@ public class APIFunc
                 // Digest credentials are registered for the /api/ prefix only, so requests under
                 // /snapshots/ get none. With an empty user or password nothing is registered and
                 // every request goes out without credentials.
-                credentials.Add(new Uri(this.AIBoxPass + "/api/"), "Digest", new NetworkCredential(user, pass));
+                credentials.Add(new Uri(this.AIBoxUrl + "/api/"), "Digest", new NetworkCredential(user, pass));
             }
 
             this.ClientHnd = new HttpClientHandler
@@ -300,7 +300,7 @@ public class APIFunc
 
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + "/api/system/info/");
+            request.RequestUri = new Uri(this.AIBoxUrl + "/api/system/info/");
 
             using var response = await this.ClientSys.SendAsync(request);
             code = response.StatusCode;
@@ -344,7 +344,7 @@ public class APIFunc
 
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + "/api/datetime/datetime/");
+            request.RequestUri = new Uri(this.AIBoxUrl + "/api/datetime/datetime/");
 
             using var response = await this.ClientTime.SendAsync(request);
             code = response.StatusCode;
@@ -390,7 +390,7 @@ public class APIFunc
         {
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + "/api/snapshot/image_list/");
+            request.RequestUri = new Uri(this.AIBoxUrl + "/api/snapshot/image_list/");
 
             using var response = await this.ClientSnapshots.SendAsync(request);
 
@@ -439,7 +439,7 @@ public class APIFunc
             request.Method = HttpMethod.Get;
             // file is appended without escaping, and this path lies outside the /api/ prefix the
             // credentials cover.
-            request.RequestUri = new Uri(this.AIBoxPass + "/snapshots/" + file);
+            request.RequestUri = new Uri(this.AIBoxUrl + "/snapshots/" + file);
 
             using var response = await this.ClientSnapshots.SendAsync(request);
             code = response.StatusCode;
@@ -483,7 +483,7 @@ public class APIFunc
 
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + "/api/source/videos/");
+            request.RequestUri = new Uri(this.AIBoxUrl + "/api/source/videos/");
 
             // Video sources use the 10 s system client.
             using var response = await this.ClientSys.SendAsync(request);
@@ -514,7 +514,7 @@ public class APIFunc
     /// </summary>
     /// <param name="uuid">ソースUUID</param>
     /// <returns>リアルタイム人数カウント情報</returns>
-    public async Task<(HttpStatusCode code, PeopleCount? status)> GetPelpleCount(string uuid)
+    public async Task<(HttpStatusCode code, PeopleCount? status)> GetPeopleCount(string uuid)
     {
         HttpStatusCode code = 0;
         PeopleCount? info = null;
@@ -529,7 +529,7 @@ public class APIFunc
             request.Method = HttpMethod.Get;
             // uuid is inserted into the path unescaped. All four realtime queries share the 3 s
             // count client.
-            request.RequestUri = new Uri(this.AIBoxPass + $"/api/apps/people_counting/data/{uuid}/realtime/");
+            request.RequestUri = new Uri(this.AIBoxUrl + $"/api/apps/people_counting/data/{uuid}/realtime/");
 
             using var response = await this.ClientGetCount.SendAsync(request);
             code = response.StatusCode;
@@ -540,16 +540,16 @@ public class APIFunc
             }
             else
             {
-                SystemLog.WriteError($"API GetPelpleCount failed. code={code}");
+                SystemLog.WriteError($"API GetPeopleCount failed. code={code}");
             }
         }
         catch (TaskCanceledException)
         {
-            SystemLog.WriteError($"API GetPelpleCount timeout. UUID:{uuid}");
+            SystemLog.WriteError($"API GetPeopleCount timeout. UUID:{uuid}");
         }
         catch (Exception err)
         {
-            SystemLog.WriteError($"API GetPelpleCount Error. ex.Message={err.Message}");
+            SystemLog.WriteError($"API GetPeopleCount Error. ex.Message={err.Message}");
         }
 
         return (code, info);
@@ -573,7 +573,7 @@ public class APIFunc
 
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + $"/api/apps/vehicle_counting/data/{uuid}/realtime/");
+            request.RequestUri = new Uri(this.AIBoxUrl + $"/api/apps/vehicle_counting/data/{uuid}/realtime/");
 
             using var response = await this.ClientGetCount.SendAsync(request);
             code = response.StatusCode;
@@ -616,7 +616,7 @@ public class APIFunc
 
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + $"/api/apps/visit_advanced/gender/data/{uuid}/realtime/");
+            request.RequestUri = new Uri(this.AIBoxUrl + $"/api/apps/visit_advanced/gender/data/{uuid}/realtime/");
 
             using var response = await this.ClientGetCount.SendAsync(request);
             code = response.StatusCode;
@@ -659,7 +659,7 @@ public class APIFunc
 
             using var request = new HttpRequestMessage();
             request.Method = HttpMethod.Get;
-            request.RequestUri = new Uri(this.AIBoxPass + $"/api/apps/vt_counting/data/{uuid}/realtime/");
+            request.RequestUri = new Uri(this.AIBoxUrl + $"/api/apps/vt_counting/data/{uuid}/realtime/");
 
             using var response = await this.ClientGetCount.SendAsync(request);
             code = response.StatusCode;

@@ -40,7 +40,7 @@ namespace AIBoxLineCountViewer
     /// <summary>
     /// An int so that Interlocked can swap it; it is 1 while a count poll runs.
     /// </summary>
-    private int TmGetOccupancyCountRunning = 0;
+    private int TmGetLineCountRunning = 0;
 
     private APIFunc Api;
     /// <summary>
@@ -754,7 +754,7 @@ namespace AIBoxLineCountViewer
       // System.Timers.Timer raises Elapsed on pool threads, so a slow poll can overlap the next
       // tick. The exchange lets only one poll run, and later ticks are dropped, not queued. The
       // handle check matters because BeginInvoke below needs a window handle.
-      if (IsDisposed || !IsHandleCreated || Disconnected || System.Threading.Interlocked.Exchange(ref TmGetOccupancyCountRunning, 1) == 1) 
+      if (IsDisposed || !IsHandleCreated || Disconnected || System.Threading.Interlocked.Exchange(ref TmGetLineCountRunning, 1) == 1) 
         return;
 
       try
@@ -784,7 +784,7 @@ namespace AIBoxLineCountViewer
       finally
       {
         // Cleared in finally so an exception cannot leave polling blocked for good.
-        System.Threading.Interlocked.Exchange(ref TmGetOccupancyCountRunning, 0);
+        System.Threading.Interlocked.Exchange(ref TmGetLineCountRunning, 0);
       }
     }
     private void UpdateUI()
@@ -841,7 +841,7 @@ namespace AIBoxLineCountViewer
         switch (line.Kind)
         {
           case LineKind.People:
-            var peopleRet = await Api.GetPelpleCount(line.UuidCount);
+            var peopleRet = await Api.GetPeopleCount(line.UuidCount);
             // A failed or empty reply leaves stored data and views untouched until the next tick.
             if (peopleRet.code != HttpStatusCode.OK || peopleRet.status == null)
               return;

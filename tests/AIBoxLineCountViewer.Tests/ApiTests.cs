@@ -56,7 +56,7 @@ namespace AIBoxLineCountViewer.Tests
         [Fact]
         public void EachCountKind()
         {
-            var people = Ui.Sync(() => Api.GetPelpleCount("11111111-0000-0000-0000-000000000001"));
+            var people = Ui.Sync(() => Api.GetPeopleCount("11111111-0000-0000-0000-000000000001"));
             Assert.Equal(HttpStatusCode.OK, people.code);
             Assert.Equal(24, people.status.counts.counts);
             Assert.Equal(12, people.status.zones["11111111-aaaa-0000-0000-000000000001"].a);
@@ -85,7 +85,7 @@ namespace AIBoxLineCountViewer.Tests
             var closed = new APIFunc();
             Assert.True(closed.InitClient("127.0.0.1", 1, false, "", ""));
             Assert.Equal((HttpStatusCode)0, Ui.Sync(() => closed.GetSystemInfo()).code);
-            Assert.Equal((HttpStatusCode)0, Ui.Sync(() => closed.GetPelpleCount("x")).code);
+            Assert.Equal((HttpStatusCode)0, Ui.Sync(() => closed.GetPeopleCount("x")).code);
 
             var none = new APIFunc();
             Assert.False(none.InitClient("", 8080, false, "", ""));
