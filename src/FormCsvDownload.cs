@@ -174,7 +174,7 @@ namespace AIBoxLineCountViewer
                     }
 
                     // 選択中のラインに含まれる種別を特定（Gender/CarTypeのみ）
-                    List<LineKind> neededKinds = allLogs.Keys.Select(ot => ot.Kind).Where(kind => countKinds.Contains(kind)).Distinct().ToList();
+                    List<LineKind> neededKinds = allLogs.Keys.Select(line => line.Kind).Where(kind => countKinds.Contains(kind)).Distinct().ToList();
 
                     // ヘッダを生成
                     List<string> headers = new List<string>

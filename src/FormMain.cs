@@ -1126,9 +1126,9 @@ namespace AIBoxLineCountViewer
                 Counts = new List<CountInfo>()
               };
 
-              foreach (var name2 in CommonFunc.GetCountNames(line.Kind))
+              foreach (var countName in CommonFunc.GetCountNames(line.Kind))
               {
-                dummy.Counts.Add(new CountInfo { Name = name2, CountA = 0, CountB = 0 });
+                dummy.Counts.Add(new CountInfo { Name = countName, CountA = 0, CountB = 0 });
               }
 
               newZones.Add(dummy);
@@ -1143,14 +1143,14 @@ namespace AIBoxLineCountViewer
           string beforeJson = (oldCounter != null) ? JsonConvert.SerializeObject(oldCounter) : null;
           string afterJson = JsonConvert.SerializeObject(counter);
           bool changed = (beforeJson != afterJson);
-          bool writed = true;
+          bool written = true;
 
           if (changed)
           {
             // The counter is queued for a redraw only when UpdateCounters reports success. On
             // failure nothing is queued and no alert is raised for this poll.
-            writed = UpdateCounters(counter);
-            if (writed)
+            written = UpdateCounters(counter);
+            if (written)
             {
               UpdatedCounters.Add(counter.Clone());
             }
@@ -1168,7 +1168,7 @@ namespace AIBoxLineCountViewer
 
               // An alert needs all three: the counter changed, it was stored, and this area's
               // counts moved.
-              if (changed && writed && countChanged)
+              if (changed && written && countChanged)
               {
                 AlertBuffer.Add(Tuple.Create(targetLine, zoneData.CountTotal));
               }

@@ -55,12 +55,12 @@ namespace AIBoxLineCountViewer
                 {
                     // Items carry Clone() results, and the stored list is replaced only through
                     // SaveMaps on OK.
-                    var LvItem = new ListViewItem(map.Name)
+                    var item = new ListViewItem(map.Name)
                     {
                         Tag = map.Clone()
                     };
 
-                    ListViewMain.Items.Add(LvItem);
+                    ListViewMain.Items.Add(item);
                 }
                 // The width is set after the items are added.
                 ListViewMain.Columns[0].Width = ListViewMain.ClientSize.Width;

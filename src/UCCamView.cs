@@ -583,8 +583,8 @@ namespace AIBoxLineCountViewer
                         ExPicCams[ch].ShowNoImage(true);
                         continue;
                     }
-                    var (code2, pic) = await Api.GetSnapshots(images[ch]);
-                    if (code2 == HttpStatusCode.OK && pic != null)
+                    var (imageCode, pic) = await Api.GetSnapshots(images[ch]);
+                    if (imageCode == HttpStatusCode.OK && pic != null)
                         ExPicCams[ch].SetImage((Bitmap)pic.Clone());
                     pic?.Dispose();
                 }

@@ -19,15 +19,15 @@ namespace AIBoxLineCountViewer
         {
             get
             {
-                var a = new List<int>();
-                var s = 0;
+                var lefts = new List<int>();
+                var left = 0;
                 for (var i = 0; i < LabelWidths.Count; i++)
                 {
-                    a.Add(s);
-                    s += LabelWidths[i];
+                    lefts.Add(left);
+                    left += LabelWidths[i];
                 }
-                a.Add(s);
-                return a;
+                lefts.Add(left);
+                return lefts;
             }
         }
 
@@ -52,13 +52,13 @@ namespace AIBoxLineCountViewer
             }
             // キャプションと列幅
             LabelWidths = new List<int>() { 120, 120, 140, 100, 80, 100, 100, 80, 260, 260 };
-            var Labels = new List<Label> { LabelMap, LabelLine, LabelKind, LabelCount, LabelElement, LabelCountA, LabelCountB, LabelTime, LabelUuidCount, LabelUuidArea };
+            var labels = new List<Label> { LabelMap, LabelLine, LabelKind, LabelCount, LabelElement, LabelCountA, LabelCountB, LabelTime, LabelUuidCount, LabelUuidArea };
             var left = 0;
-            for (var i = 0; i < Labels.Count; i++)
+            for (var i = 0; i < labels.Count; i++)
             {
                 // Centres the caption in its column: a 44-wide label in a 120-wide column sits 38
                 // from the column edge.
-                Labels[i].Left = left + (LabelWidths[i] - Labels[i].Width) / 2;
+                labels[i].Left = left + (LabelWidths[i] - labels[i].Width) / 2;
                 left += LabelWidths[i];
             }
         }

@@ -212,8 +212,8 @@ namespace AIBoxLineCountViewer
 							if (size.Width > maxName) {
 								maxName = size.Width;
 							}
-							var tmp = string.Format(textFmt, info.CountTotal, info.CountA, info.CountB);
-							size = e.Graphics.MeasureString(tmp, font);
+							var countText = string.Format(textFmt, info.CountTotal, info.CountA, info.CountB);
+							size = e.Graphics.MeasureString(countText, font);
 							if (size.Width > maxCount) {
 								maxCount = size.Width;
 							}
