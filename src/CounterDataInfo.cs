@@ -328,7 +328,7 @@ namespace AIBoxLineCountViewer
         /// It is null when no line matches.
         /// </summary>
         [Newtonsoft.Json.JsonIgnore]
-        public Line Line { get { return CounterData.Lines?.FirstOrDefault(a => a.LineNum == LineNum) ?? null; } }
+        public Line Line { get { return CounterData.Lines?.FirstOrDefault(a => a.LineNum == LineNum); } }
 
         /// <summary>
         /// 計数ライン名

@@ -18,7 +18,7 @@ namespace AIBoxLineCountViewer
             // カウント種別
             foreach (LineKind lk in Enum.GetValues(typeof(LineKind)))
             {
-                ComboBoxKind.Items.Add(CommonFunc.GetCountKindString(new Line { Kind = (LineKind)lk }));
+                ComboBoxKind.Items.Add(CommonFunc.GetCountKindString(new Line { Kind = lk }));
             }
             ComboBoxKind.SelectedIndex = 0;
             TextBoxUuidCount.Text = "";

@@ -194,8 +194,6 @@ namespace AIBoxLineCountViewer
           (HttpStatusCode code, APIFunc.SystemInfo info) =  await Api.GetSystemInfo();
           if(code == HttpStatusCode.OK)
           {
-            string str = "GetSystemInfo successed." + string.Format("\r\n model: {0}", info.model) + string.Format("\r\n swver: {0}", info.swver) + string.Format("\r\n mac: {0}", info.mac) + string.Format("\r\n num_ch: {0}", info.num_ch) + string.Format("\r\n uptime: {0}", info.uptime);
-
             //型式
             if(CommonFunc.AIBoxValidate(info.model, out bool mode4ch))
             {

@@ -382,7 +382,7 @@ namespace AIBoxLineCountViewer
                 }
 
                 // 採番判定用
-                uint mapNum = savedMaps.Any() ? (uint)savedMaps.Max(m => m.MapNum) + 1 : 1;
+                uint mapNum = savedMaps.Any() ? savedMaps.Max(m => m.MapNum) + 1 : 1;
 
                 // データ作成
                 var maps = new List<Map>();

@@ -383,11 +383,9 @@ namespace AIBoxLineCountViewer
             ZoneInfo zone = counter?.Zones?.FirstOrDefault(z => z != null && z.UuidArea == line.UuidArea);
 
             int count = zone?.CountTotal ?? 0;
-            string text = count.ToString();
+            countText = count.ToString();
 
-            countText = text;
-
-            SizeF textSize = g.MeasureString(text, CountFont);
+            SizeF textSize = g.MeasureString(countText, CountFont);
 
             int x = centerX - (int)(textSize.Width / 2f);
             int y = centerY + 4;

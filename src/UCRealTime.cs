@@ -158,7 +158,7 @@ namespace AIBoxLineCountViewer
 					var textTotal = $"{this.CountTotal:N0}";
 					var textAB = $"({this.CountA:N0}/{this.CountB:N0})";
 					var sizeTotal = e.Graphics.MeasureString(textTotal, fontMain);
-					var sizeAB = e.Graphics.MeasureString(basic ? textAB : $"({this.CountA:N0}/{this.CountB:N0})", fontSub);
+					var sizeAB = e.Graphics.MeasureString(textAB, fontSub);
 					// The count is drawn blue for one second after the total changes.
 					// CountChangedAt is MinValue after init, so a fresh display is never blue.
 					using (var brush = new SolidBrush((DateTime.Now - this.CountChangedAt) < TimeSpan.FromSeconds(1) ? Color.Blue : this.LabelCount.ForeColor)) {
@@ -170,16 +170,14 @@ namespace AIBoxLineCountViewer
 							e.Graphics.DrawString(textAB, fontSub, brush, (this.LabelCount.ClientSize.Width - sizeAB.Width) / 2, top + sizeTotal.Height);
 						} else {
 							// 合計とA/Bを横並びで表示
-							var textAB2 = $"({this.CountA:N0}/{this.CountB:N0})";
-							var sizeAB2 = e.Graphics.MeasureString(textAB2, fontSub);
-							var width = sizeTotal.Width + sizeAB2.Width;
+							var width = sizeTotal.Width + sizeAB.Width;
 							var left = (this.LabelCount.ClientSize.Width - width) / 2;
 							var topTotal = (this.LabelCount.ClientSize.Height - sizeTotal.Height) / 2;
 							// Raises the A/B text so its bottom is half its own height above the
 							// bottom of the total.
-							var topAB = (this.LabelCount.ClientSize.Height + sizeTotal.Height - sizeAB2.Height) / 2 - sizeAB2.Height;
+							var topAB = (this.LabelCount.ClientSize.Height + sizeTotal.Height - sizeAB.Height) / 2 - sizeAB.Height;
 							e.Graphics.DrawString(textTotal, fontMain, brush, left, topTotal);
-							e.Graphics.DrawString(textAB2, fontSub, brush, left + sizeTotal.Width, topAB);
+							e.Graphics.DrawString(textAB, fontSub, brush, left + sizeTotal.Width, topAB);
 						}
 					}
 				}

@@ -13,7 +13,7 @@ namespace AIBoxLineCountViewer
 
             InitControls();
 
-            ButtonEdit.Enabled = UserFunc.LoginUser.Admin ? true : false;
+            ButtonEdit.Enabled = UserFunc.LoginUser.Admin;
         }
         #endregion
 
