@@ -18,7 +18,7 @@ namespace AIBoxLineCountViewer
     {
         //メンバ
         private Thread ThreadProcNewFrame = null;
-        private int FFmpgFileOpenThreadRet = 0;
+        private int FFMpegFileOpenThreadRet = 0;
         private volatile bool GotFirstFrame = false;
         private bool _DoConnect = false;
         public bool DoConnect
@@ -36,10 +36,10 @@ namespace AIBoxLineCountViewer
         private string FFMpegFile = "";
         private volatile bool ProcNewFrameThreadStop=true;
         private volatile bool ProcNewFrameThreadStopped = true;
-        private volatile bool FFmpgFileOpenThreadDone = true;
+        private volatile bool FFMpegFileOpenThreadDone = true;
         //結果を受け取るオープン（待ちを打ち切った古いオープンの結果は捨てる）
-        private FFMpegWrap.FFMpegFunc FFmpgFileOpening = null;
-        private readonly object FFmpgFileOpenLock = new object();
+        private FFMpegWrap.FFMpegFunc FFMpegFileOpening = null;
+        private readonly object FFMpegFileOpenLock = new object();
         //切断が要求された（再接続の待ち中に切断されたら再接続しない）
         private volatile bool DisconnectRequested = false;
 
@@ -227,24 +227,24 @@ namespace AIBoxLineCountViewer
         }
 
         //FFmpeg ファイルオープン用の別スレッド
-        private void FFmpgFileOpenThread(object arg)
+        private void FFMpegFileOpenThread(object arg)
         {
             FFMpegWrap.FFMpegFunc ffMpeg = (FFMpegWrap.FFMpegFunc)arg;
             // OpenFile may block on the network, so it runs on its own thread and the caller can
             // stop waiting.
             int ret = ffMpeg.OpenFile(FFMpegFile);
-            lock (FFmpgFileOpenLock)
+            lock (FFMpegFileOpenLock)
             {
                 // 待ちを打ち切られた後のオープンは、次の試行の結果を上書きしない
-                if (ffMpeg != FFmpgFileOpening)
+                if (ffMpeg != FFMpegFileOpening)
                     return;
-                FFmpgFileOpenThreadRet = ret;
-                FFmpgFileOpenThreadDone = true;
+                FFMpegFileOpenThreadRet = ret;
+                FFMpegFileOpenThreadDone = true;
             }
         }
 
         //FFmpeg ファイルクローズ用
-        private void FFmpgFileCloseThread(object arg)
+        private void FFMpegFileCloseThread(object arg)
         {
             FFMpegWrap.FFMpegFunc ffMpeg= (FFMpegWrap.FFMpegFunc)arg;
             //スレッド停止
@@ -298,21 +298,21 @@ namespace AIBoxLineCountViewer
                     //
                     if (ret == 0)
                     {
-                        Thread fileOpenThread = new Thread(FFmpgFileOpenThread);
-                        fileOpenThread.Name = "FFmpgFileOpenThread";
+                        Thread fileOpenThread = new Thread(FFMpegFileOpenThread);
+                        fileOpenThread.Name = "FFMpegFileOpenThread";
                         // Done and Ret are reset before Start. After a timeout or a stop request,
-                        // ret is read from FFmpgFileOpenThreadRet, which stays -1 unless the open
+                        // ret is read from FFMpegFileOpenThreadRet, which stays -1 unless the open
                         // thread has finished, so the wait counts as an open failure.
-                        lock (FFmpgFileOpenLock)
+                        lock (FFMpegFileOpenLock)
                         {
-                            FFmpgFileOpenThreadDone = false;
-                            FFmpgFileOpenThreadRet = -1;
-                            FFmpgFileOpening = ffMpeg;
+                            FFMpegFileOpenThreadDone = false;
+                            FFMpegFileOpenThreadRet = -1;
+                            FFMpegFileOpening = ffMpeg;
                         }
                         fileOpenThread.Start(ffMpeg);
                         //タイムアウト
                         DateTime startTm = DateTime.Now;
-                        while (!FFmpgFileOpenThreadDone && !ProcNewFrameThreadStop)
+                        while (!FFMpegFileOpenThreadDone && !ProcNewFrameThreadStop)
                         {
                             // The open gets 10 seconds, polled every 100 ms, and a stop request
                             // ends the wait early.
@@ -323,11 +323,11 @@ namespace AIBoxLineCountViewer
                             }
                             Thread.Sleep(100);
                         }
-                        lock (FFmpgFileOpenLock)
+                        lock (FFMpegFileOpenLock)
                         {
-                            ret = FFmpgFileOpenThreadRet;
+                            ret = FFMpegFileOpenThreadRet;
                             // 打ち切ったオープンの結果はもう受け取らない
-                            FFmpgFileOpening = null;
+                            FFMpegFileOpening = null;
                         }
                         if (ret != 0)
                         {
@@ -523,8 +523,8 @@ namespace AIBoxLineCountViewer
                     //（ブロックする可能性があるので、別スレッドで行う）
                     //（これにより万が一エラーが発生しても処理は続行）
                     //
-                    Thread fileCloseThread = new Thread(FFmpgFileCloseThread);
-                    fileCloseThread.Name = "FFmpgFileCloseThread";
+                    Thread fileCloseThread = new Thread(FFMpegFileCloseThread);
+                    fileCloseThread.Name = "FFMpegFileCloseThread";
                     // The close thread is not joined, so a close that blocks never holds up
                     // retrying or stopping.
                     fileCloseThread.Start(ffMpeg);
